@@ -10,7 +10,7 @@ public sealed class MonoPInvokeCallbackAttribute : System.Attribute
 }
 
 /// <summary>
-/// Other scripts set the static flags; Update consumes each banner flag once on the main thread.
+/// Other scripts set the static flags; Update consumes each flag once on the main thread.
 /// </summary>
 public class AdsController : MonoBehaviour {
 	public static bool showInterstitialAd = false;
@@ -38,6 +38,8 @@ public class AdsController : MonoBehaviour {
 		AdRequest requestInterstitial = new AdRequest.Builder().Build();
 		// Show the interstitial as soon as it has loaded.
 		interstitial.AdLoaded += HandleAdLoaded;
+		// Replace it once it is closed.
+		interstitial.AdClosed += HandleInterstitialAdClosed;
 		// Load the interstitial with the request.
 		interstitial.LoadAd(requestInterstitial);
 	}
@@ -56,6 +58,13 @@ public class AdsController : MonoBehaviour {
 			print("---new banner ad hide");
 			hideBannerAd = false;
 			bannerView.Hide();
+		}
+		
+		if(showInterstitialAd){
+			showInterstitialAd = false;
+			if(interstitial.IsLoaded()){
+				interstitial.Show();
+			}
 		}
 	}
 	

@@ -1,0 +1,7 @@
+namespace GoogleMobileAds.Api
+{
+    public class AdFailedToLoadEventArgs : System.EventArgs
+    {
+        public string Message { get; set; }
+    }
+}
