@@ -42,6 +42,8 @@ public class IslandTests : GameTest {
 		Assert.Equal(0.09f, Joystick.shooterPos.x, 3);
 		Run("touch 232 96 Ended");
 		Assert.Equal(0.2f, ball.position.x, 3);
+		Run("touch 160 96 Began", "touch 232 96 Moved", "touch 400 96 Ended");
+		Assert.Equal(0.2f, ball.position.x, 3);
 	}
 	
 	[Fact]

@@ -6,6 +6,7 @@ public class Joystick : MonoBehaviour {
 	public static Vector3 shooterPos;
 	
 	private bool isTouched;
+	private int touchId;
 	private Vector3 touchPos;
 	
 	void Start () {
@@ -24,6 +25,7 @@ public class Joystick : MonoBehaviour {
 					if(element.name.Equals("JoystickBall")){
 						if(touch.phase == TouchPhase.Began){
 							isTouched = true;							
+							touchId = touch.fingerId;
 						}
 						
 						if(isTouched){
@@ -35,6 +37,11 @@ public class Joystick : MonoBehaviour {
 						}
 						
 					}
+				}
+				
+				// The finger may be lifted off the knob, beyond its clamped range.
+				if(isTouched && touch.fingerId == touchId && touch.phase == TouchPhase.Ended){
+					isTouched = false;
 				}
 			}
 			

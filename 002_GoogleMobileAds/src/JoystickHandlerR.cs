@@ -54,7 +54,7 @@ public class JoystickHandlerR : MonoBehaviour, IBeginDragHandler, IDragHandler, 
 			
 			if(posY < startPosition.y - 2f){
 				moveDirection = BACK;
-			}else if(posX > startPosition.y + 2f){
+			}else if(posY > startPosition.y + 2f){
 				moveDirection = FWD;
 			}else{
 				moveDirection = STILL;
