@@ -31,17 +31,13 @@ public class Joystick : MonoBehaviour {
 						if(isTouched){
 							MoveJoystick(touch.position);
 						}
-								
-						if(isTouched && touch.phase == TouchPhase.Ended){
-							isTouched = false;	
-						}
 						
 					}
 				}
 				
 				// The finger may be lifted off the knob, beyond its clamped range.
 				if(isTouched && touch.fingerId == touchId && touch.phase == TouchPhase.Ended){
-					isTouched = false;
+					isTouched = false;	
 				}
 			}
 			
