@@ -28,10 +28,9 @@ public class ZombieHuman : MonoBehaviour
         if (!isPaused)
             transform.Translate(Vector3.forward * Time.deltaTime * speed);
         Vector3 position = transform.position;
-        float y;
         // LookAt tilts the zombie toward the player, so Translate forward would also move it
         // vertically; forcing y to 30 every frame keeps it at a fixed height.
-        position.y = y = 30f;
+        position.y = 30f;
         transform.position = position;
     }
 
